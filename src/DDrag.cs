@@ -672,8 +672,9 @@ public class DDrag : MonoBehaviour
             }
         }
         // In level 7, the level-7 tool3 block further down also runs in the same call, after this
-        // one. On the frame tool3 first enters Rect, both blocks act.
-        if (gameObject.transform.name == "tool3")
+        // one. On the frame tool3 first enters Rect, both blocks act. In level 4 tool3 scrubs the
+        // spots instead, so it keeps its DDrag until they are done.
+        if (gameObject.transform.name == "tool3" && Application.loadedLevel != 4)
         {
             if (currentPosition.x > (GameObject.Find("Rect").GetComponent<Renderer>().bounds.min.x))
             {
@@ -1056,11 +1057,12 @@ public class DDrag : MonoBehaviour
                                         GameObject.Find("twisorsound").GetComponent<AudioSource>().Stop();
                                     }
                                     GameObject.Find("h1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-                                    // The following test is always true here, because check14 was
-                                    // just set. Its body is empty, so reaching it has no effect.
+                                    // As at the end of the h2 trim, the hair particles stop once
+                                    // both trims are done, whichever came first.
                                     GameManager.Instance.check14 = true;
                                     if (GameManager.Instance.check14 && GameManager.Instance.check13)
                                     {
+                                        GameObject.Find("hairparticles").GetComponent<ParticleSystem>().Stop();
                                     }
 
                                 }

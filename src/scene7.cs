@@ -269,19 +269,19 @@ public class scene7 : MonoBehaviour {
 				iTween.ScaleTo(GameObject.Find("layers1"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations1","oncompletetarget",gameObject));
 			}
 			if(GameManager.Instance.Test7){
-				iTween.ScaleTo(GameObject.Find("layers2"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations2","oncompletetarget",gameObject));
+				iTween.ScaleTo(GameObject.Find("layers2"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations1","oncompletetarget",gameObject));
 			}
 			if(GameManager.Instance.Test8){
-				iTween.ScaleTo(GameObject.Find("layers3"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations3","oncompletetarget",gameObject));
+				iTween.ScaleTo(GameObject.Find("layers3"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations1","oncompletetarget",gameObject));
 			}
 			if(GameManager.Instance.Test9){
-				iTween.ScaleTo(GameObject.Find("layers4"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations4","oncompletetarget",gameObject));
+				iTween.ScaleTo(GameObject.Find("layers4"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations1","oncompletetarget",gameObject));
 			}
 			if(GameManager.Instance.Test10){
-				iTween.ScaleTo(GameObject.Find("layers5"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations5","oncompletetarget",gameObject));
+				iTween.ScaleTo(GameObject.Find("layers5"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations1","oncompletetarget",gameObject));
 			}
 			if(GameManager.Instance.Test11){
-				iTween.ScaleTo(GameObject.Find("layers6"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations6","oncompletetarget",gameObject));
+				iTween.ScaleTo(GameObject.Find("layers6"),iTween.Hash("x",1f,"y",1f, "time", 2f,"easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.none,"oncomplete","animations1","oncompletetarget",gameObject));
 			}
 			// This recursion is the loop. check7 at the top is its only exit.
 			StartCoroutine (coloring ());
@@ -303,6 +303,9 @@ public class scene7 : MonoBehaviour {
 		}
 		if(GameManager.Instance.Test10){
 			GameObject.Find ("layers5").GetComponent<tk2dSpriteAnimator> ().Play ();
+		}
+		if(GameManager.Instance.Test11){
+			GameObject.Find ("layers6").GetComponent<tk2dSpriteAnimator> ().Play ();
 		}
 	}
 
