@@ -57,6 +57,13 @@ static class Host {
 
 	public static void Click (Component button) { button.gameObject.SendMessage ("OnMouseUp"); }
 
+	/// <summary>Clicks a button of the stage that sends that message to the target.</summary>
+	public static void Tap (Component target, string message) {
+		tk2dButton button = Button (message, target.gameObject, message);
+		Click (button);
+		Object.Destroy (button.gameObject);
+	}
+
 	public static void Press (GameObject o, float x, float y) {
 		Input.mousePosition = new Vector3 (x, y, 0f);
 		o.SendMessage ("OnMouseDown");
