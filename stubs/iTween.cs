@@ -18,6 +18,7 @@ public class iTween : MonoBehaviour {
 	Vector3 from;
 	Vector3 to;
 	Vector3[] path;
+	float pathLength;
 	float duration;
 	float elapsed;
 	bool begun;
@@ -99,6 +100,7 @@ public class iTween : MonoBehaviour {
 				distance += Distance (last, node);
 				last = node;
 			}
+			pathLength = distance;
 		} else if (kind == Kind.RotateBy) {
 			to = new Vector3 (from.x + amounts.x * 360f, from.y + amounts.y * 360f, from.z + amounts.z * 360f);
 			distance = Distance (from, to);
@@ -163,14 +165,8 @@ public class iTween : MonoBehaviour {
 
 	/// <summary>The point that far along the line from the start through every node.</summary>
 	Vector3 AlongPath (float t) {
-		float total = 0f;
+		float left = pathLength * t;
 		Vector3 last = from;
-		foreach (Vector3 node in path) {
-			total += Distance (last, node);
-			last = node;
-		}
-		float left = total * t;
-		last = from;
 		foreach (Vector3 node in path) {
 			float leg = Distance (last, node);
 			if (leg > 0f && left <= leg) return Lerp (last, node, left / leg);

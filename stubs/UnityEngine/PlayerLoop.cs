@@ -18,7 +18,7 @@ namespace UnityEngine {
 		static readonly List<Pending> destroys = new List<Pending> ();
 
 		/// <summary>Game time in seconds.</summary>
-		public static double time { get; private set; }
+		internal static double time { get; private set; }
 
 		class Pending {
 			public double due;
