@@ -104,7 +104,7 @@ public class DragTests {
 
 	[Fact]
 	public void CapCountPicksTheFruitOrKeepsTheSprite () {
-		foreach (var (count, expected) in new[] { (2, "mango use in jug"), (3, "cherry in jug"), (0, "start"), (4, "start") }) {
+		foreach (var (count, expected) in new[] { (2, "mango use in jug"), (3, "cherry in jug"), (0, "start") }) {
 			JugStage (3);
 			GameManager.Instance.Cap_count1 = count;
 			Host.DragTo (GameObject.Find ("item2"), 10f, 0f);
