@@ -62,8 +62,10 @@ public class MenuAndFirstStageTests {
 	public void J3_FirstStage () {
 		var (stage, next, ok) = FirstStage ();
 		GameObject item1 = GameObject.Find ("item1");
-		Host.DragTo (item1, 5f, 0f);
+		// A drop exactly on Rect1's left edge (x 9) is a miss.
+		Host.DragTo (item1, 9f, 0f);
 		Assert.Equal (0f, item1.transform.position.x);
+		Assert.Equal (0f, Host.Alpha ("Rect1"));
 		Assert.Equal (0, GameManager.Instance.counter);
 
 		Host.DragTo (item1, 10f, 0f);
@@ -90,16 +92,6 @@ public class MenuAndFirstStageTests {
 		Host.Click (ok);
 		Assert.Equal (interstitials + 1, AdManager.Instance.interstitialRequests);
 		Assert.Equal (3, Application.loadedLevel);
-	}
-
-	[Fact]
-	public void DropOnRectEdgeDoesNotCount () {
-		FirstStage ();
-		GameObject item1 = GameObject.Find ("item1");
-		Host.DragTo (item1, 9f, 0f);
-		Assert.NotNull (GameObject.Find ("item1"));
-		Assert.Equal (0f, Host.Alpha ("Rect1"));
-		Assert.Equal (0, GameManager.Instance.counter);
 	}
 
 	[Fact]

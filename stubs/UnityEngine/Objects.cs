@@ -66,16 +66,16 @@ namespace UnityEngine {
 		/// <summary>Adds the components named by RequireComponent first, as Unity does.</summary>
 		public T AddComponent<T> () where T : Component, new() {
 			foreach (RequireComponent required in typeof (T).GetCustomAttributes (typeof (RequireComponent), true)) {
-				if (Find (required.requiredType) == null) Attach ((Component)Activator.CreateInstance (required.requiredType));
+				if (FindComponent (required.requiredType) == null) Attach ((Component)Activator.CreateInstance (required.requiredType));
 			}
 			T component = new T ();
 			Attach (component);
 			return component;
 		}
 
-		public T GetComponent<T> () where T : Component { return (T)Find (typeof (T)); }
+		public T GetComponent<T> () where T : Component { return (T)FindComponent (typeof (T)); }
 
-		Component Find (Type type) {
+		Component FindComponent (Type type) {
 			return components.Find (c => type.IsInstanceOfType (c));
 		}
 
