@@ -671,10 +671,9 @@ public class DDrag : MonoBehaviour
                 }
             }
         }
-        // In level 7, the level-7 tool3 block further down also runs in the same call, after this
-        // one. On the frame tool3 first enters Rect, both blocks act. In level 4 tool3 scrubs the
-        // spots instead, so it keeps its DDrag until they are done.
-        if (gameObject.transform.name == "tool3" && Application.loadedLevel != 4)
+        // In level 4 tool3 scrubs the spots instead, and in level 7 it scrubs bg1 and stop12 while
+        // check16 or check17 is set, so it keeps its DDrag until they are done.
+        if (gameObject.transform.name == "tool3" && Application.loadedLevel != 4 && !GameManager.Instance.check16 && !GameManager.Instance.check17)
         {
             if (currentPosition.x > (GameObject.Find("Rect").GetComponent<Renderer>().bounds.min.x))
             {
@@ -812,9 +811,7 @@ public class DDrag : MonoBehaviour
                                         GameObject.Find("tool2particles").GetComponent<ParticleSystem>().Stop();
 
                                         GameObject.Find("colour1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-                                        // This removes tool2's DDrag, not bowl2's, so bowl2 can
-                                        // still be dragged after the step ends.
-                                        UnityEngine.Object.Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
+                                        UnityEngine.Object.Destroy(GameObject.Find("bowl2").GetComponent<DDrag>());
                                         GameManager.Instance.check1 = true;
                                     }
                                 }
@@ -827,8 +824,8 @@ public class DDrag : MonoBehaviour
                 }
 
             }
-            // tool21 clears colour2 and mud1 in the same way and shares brushsound and
-            // tool2particles with bowl2. check14 is also set by the h1 trim under tool8.
+            // tool21 clears colour2 and mud1 in the same way, gated by check15, and shares
+            // brushsound and tool2particles with bowl2.
             if (gameObject.transform.name == "tool21")
             {
                 if (currentPosition.x > (GameObject.Find("Rect").GetComponent<Renderer>().bounds.min.x))
@@ -839,7 +836,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                             {
-                                if (!GameManager.Instance.check14)
+                                if (!GameManager.Instance.check15)
                                 {
                                     if (GameObject.Find("colour2").GetComponent<tk2dSprite>().color.a > .1f)
                                     {
@@ -868,7 +865,7 @@ public class DDrag : MonoBehaviour
                                         GameObject.Find("colour2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                         // tool21 is disabled here rather than destroyed.
                                         GameObject.Find("tool21").GetComponent<DDrag>().enabled = false;
-                                        GameManager.Instance.check14 = true;
+                                        GameManager.Instance.check15 = true;
                                     }
                                 }
 
@@ -1012,8 +1009,7 @@ public class DDrag : MonoBehaviour
                                     }
                                     GameObject.Find("h2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                     // Setting check13 at the end of the h2 trim stops the hair
-                                    // particles only if check14 is already true, whether from h1
-                                    // or from tool21.
+                                    // particles only if check14 is already true from h1.
                                     GameManager.Instance.check13 = true;
                                     if (GameManager.Instance.check14 && GameManager.Instance.check13)
                                     {

@@ -32,6 +32,7 @@ public class GameManager {
 	public bool check7;
 	public bool check13;
 	public bool check14;
+	public bool check15;
 	public bool check16;
 	public bool check17;
 	public bool check21;

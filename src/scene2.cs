@@ -87,7 +87,7 @@ public class scene2 : MonoBehaviour {
 		GameObject.Find("m1").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("pouringsound").GetComponent<AudioSource>().Play();
 		// The milk level l1 grows over 2 s while pouring lasts 3 s.
-		iTween.ScaleTo(GameObject.Find("l1"),iTween.Hash("x",1f,"y",1f,"time",2f,"easytype",iTween.EaseType.linear));
+		iTween.ScaleTo(GameObject.Find("l1"),iTween.Hash("x",1f,"y",1f,"time",2f,"easetype",iTween.EaseType.linear));
 		Invoke("sugarparticles",3f);
 	}
 	void sugarparticles()
@@ -143,7 +143,7 @@ public class scene2 : MonoBehaviour {
 	{
 		GameObject.Find("w1").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("pouringsound").GetComponent<AudioSource>().Play();
-		iTween.ScaleTo(GameObject.Find("l2"),iTween.Hash("x",1f,"y",1f,"time",2f,"easytype",iTween.EaseType.linear));
+		iTween.ScaleTo(GameObject.Find("l2"),iTween.Hash("x",1f,"y",1f,"time",2f,"easetype",iTween.EaseType.linear));
 		Invoke("sugarparticles1",3f);
 	}
 	void sugarparticles1()
@@ -205,9 +205,9 @@ public class scene2 : MonoBehaviour {
 			GameObject.Find("l3").transform.localScale=new Vector2(-0.5f,0.5f);
 			GameObject.Find ("l3").GetComponent<tk2dSprite> ().color=new Color (1f, 1f, 1f, GameObject.Find ("l3").GetComponent<tk2dSprite> ().color.a+0.05f);
 			yield return new WaitForSeconds (0.3f);
-			tool4.transform.localScale = new Vector2 (-1f, 1f);
-			GameObject.Find ("l1").transform.localScale = new Vector2 (-1f, 1f);
-			GameObject.Find ("l2").transform.localScale = new Vector2 (-1f, 1f);
+			tool4.transform.localScale = new Vector2 (1f, 1f);
+			GameObject.Find ("l1").transform.localScale = new Vector2 (1f, 1f);
+			GameObject.Find ("l2").transform.localScale = new Vector2 (1f, 1f);
 			GameObject.Find ("l1").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("l1").GetComponent<tk2dSprite> ().color.a - 0.05f);
 			GameObject.Find ("l2").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("l2").GetComponent<tk2dSprite> ().color.a - 0.05f);
 			tool4.GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, tool4.GetComponent<tk2dSprite>().color.a - 0.05f);

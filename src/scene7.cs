@@ -118,8 +118,7 @@ public class scene7 : MonoBehaviour {
 		GameObject.Find ("m1").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("pouringsound").GetComponent<AudioSource>().Play();
 
-		// The key is spelled "easytype", which is not the same as "easeType".
-		iTween.ScaleTo(GameObject.Find("l1"),iTween.Hash("x",1f,"y",1f, "time",2f ,"easytype",iTween.EaseType.linear));
+		iTween.ScaleTo(GameObject.Find("l1"),iTween.Hash("x",1f,"y",1f, "time",2f ,"easetype",iTween.EaseType.linear));
 		Invoke ("sugarparticles", 3f);
 	}
 	void sugarparticles()
@@ -171,7 +170,7 @@ public class scene7 : MonoBehaviour {
 	{
 		GameObject.Find ("w1").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("pouringsound").GetComponent<AudioSource>().Play();
-		iTween.ScaleTo(GameObject.Find("l2"),iTween.Hash("x",1f,"y",1f, "time",2f ,"easytype",iTween.EaseType.linear));
+		iTween.ScaleTo(GameObject.Find("l2"),iTween.Hash("x",1f,"y",1f, "time",2f ,"easetype",iTween.EaseType.linear));
 		Invoke ("sugarparticles1", 3f);
 	}
 	void sugarparticles1()
@@ -253,9 +252,9 @@ public class scene7 : MonoBehaviour {
 
 			yield return new WaitForSeconds (0.3f);
 
-			tool4.transform.localScale = new Vector2 (-1f, 1f);
-			GameObject.Find ("l1").transform.localScale = new Vector2 (-1f, 1f);
-			GameObject.Find ("l2").transform.localScale = new Vector2 (-1f, 1f);
+			tool4.transform.localScale = new Vector2 (1f, 1f);
+			GameObject.Find ("l1").transform.localScale = new Vector2 (1f, 1f);
+			GameObject.Find ("l2").transform.localScale = new Vector2 (1f, 1f);
 
 			GameObject.Find ("l1").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f,GameObject.Find("l1").GetComponent<tk2dSprite>().color.a-0.05f);
 			GameObject.Find ("l2").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f,GameObject.Find("l2").GetComponent<tk2dSprite>().color.a-0.05f);

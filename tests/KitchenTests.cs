@@ -218,11 +218,11 @@ public class KitchenTests {
 		Assert.Equal (0f, Host.Alpha ("colour1"));
 		Assert.True (GameManager.Instance.check1);
 		Assert.False (Host.Playing ("brushsound") || Host.Playing ("tool2particles"));
-		Assert.Null (GameObject.Find ("tool2").GetComponent<DDrag> ());
+		Assert.Null (GameObject.Find ("bowl2").GetComponent<DDrag> ());
 
 		Scrub ("tool21", 10f, 190);
 		Assert.Equal (0f, Host.Alpha ("colour2"));
-		Assert.True (GameManager.Instance.check14);
+		Assert.True (GameManager.Instance.check15);
 		Assert.False (GameObject.Find ("tool21").GetComponent<DDrag> ().enabled);
 
 		Scrub ("tool8", 5f, 1);
@@ -230,15 +230,13 @@ public class KitchenTests {
 		Host.Drag (GameObject.Find ("tool8"), 20f, 0f, 20);
 		Assert.Equal (0f, Host.Alpha ("h2"));
 		Assert.True (GameManager.Instance.check13);
-		Assert.False (Host.Playing ("hairparticles"));
+		Assert.True (Host.Playing ("hairparticles"));
 
 		GameManager.Instance.check16 = true;
 		GameManager.Instance.check17 = true;
-		GameObject.Find ("bg1").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0.1f);
-		Scrub ("tool3", 10f, 1);
-		Assert.Equal (0f, Host.Alpha ("bg1"));
+		Scrub ("tool3", 10f, 185);
+		Assert.Equal (0f, Host.Alpha ("bg1") + Host.Alpha ("stop12"));
 		Assert.False (GameManager.Instance.check16);
-		Assert.Equal (0.995f, Host.Alpha ("stop12"), 3);
 
 		Host.Level (21);
 		Host.Make ("scene2").AddComponent<scene2> ().enabled = false;
@@ -258,6 +256,8 @@ public class KitchenTests {
 			Host.Drag (GameObject.Find ("tool8"), second, 0f, 20);
 			Assert.Equal (0f, Host.Alpha ("h1") + Host.Alpha ("h2"));
 			Assert.False (Host.Playing ("hairparticles"));
+			Scrub ("tool21", 10f, 190);
+			Assert.Equal (0f, Host.Alpha ("colour2"));
 		}
 	}
 }
