@@ -133,7 +133,7 @@ public class scene7 : MonoBehaviour {
 		GameObject.Find ("starsparticles12").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("starsound1").GetComponent<AudioSource> ().Play ();
         Destroy (tool3);
-		// tool5 is armed here straight away. nexttool5 also arms it after the egg step.
+		// tool5 is armed here straight away. nexttool5 arms it after the egg step only if it is not armed or gone.
 		tool5.AddComponent<DDrag> ();
 		tool5.AddComponent<ScaleBtnEffect12>();
 	}
@@ -159,6 +159,7 @@ public class scene7 : MonoBehaviour {
 	}
 	void nexttool5()
 	{
+		if (tool5 == null || tool5.GetComponent<DDrag> () != null) return;
 		tool5.AddComponent<DDrag> ();
 		tool5.AddComponent<ScaleBtnEffect12>();
 	}
