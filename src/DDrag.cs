@@ -61,7 +61,7 @@ public class DDrag : MonoBehaviour
     {
         foreach (GameObject go in insect)
         {
-            go.gameObject.GetComponent<tk2dSprite>().SortingOrder = 21;
+            go.GetComponent<tk2dSprite>().SortingOrder = 21;
         }
     }
     /// <summary>
@@ -95,12 +95,12 @@ public class DDrag : MonoBehaviour
         if (gameObject.transform.name == "brush")
         {
             iTween.Stop(GameObject.Find("brush"));
-            UnityEngine.Object.Destroy(GameObject.Find("brush").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("brush").GetComponent<ScaleBtnEffect12>());
         }
         if (gameObject.transform.name == "brush1")
         {
             iTween.Stop(GameObject.Find("brush1"));
-            UnityEngine.Object.Destroy(GameObject.Find("brush1").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("brush1").GetComponent<ScaleBtnEffect12>());
         }
         // This is matched by tag, not name, so every object tagged pimpless plays the shared pick
         // sound.
@@ -115,52 +115,52 @@ public class DDrag : MonoBehaviour
         if (gameObject.transform.name == "b1")
         {
             iTween.Stop(GameObject.Find("b1"));
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("b1").GetComponent<ScaleBtnEffect12>());
             // Only the flag of the pressed choice is set here. The flags of the others are left as
             // they are.
             GameManager.Instance.Test1 = true;
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b2").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b3").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b4").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b2").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b3").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b4").GetComponent<BoxCollider2D>());
         }
         if (gameObject.transform.name == "b2")
         {
             iTween.Stop(GameObject.Find("b2"));
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("b2").GetComponent<ScaleBtnEffect12>());
             GameManager.Instance.Test2 = true;
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b1").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b3").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b4").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b1").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b3").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b4").GetComponent<BoxCollider2D>());
         }
         if (gameObject.transform.name == "b3")
         {
             iTween.Stop(GameObject.Find("b3"));
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("b3").GetComponent<ScaleBtnEffect12>());
             GameManager.Instance.Test3 = true;
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b2").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b1").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b4").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b2").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b1").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b4").GetComponent<BoxCollider2D>());
         }
         if (gameObject.transform.name == "b4")
         {
             iTween.Stop(GameObject.Find("b4"));
-            UnityEngine.Object.Destroy(GameObject.Find("b4").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("b4").GetComponent<ScaleBtnEffect12>());
             GameManager.Instance.Test4 = true;
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<DDrag>());
-            UnityEngine.Object.Destroy(GameObject.Find("b2").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b3").GetComponent<BoxCollider2D>());
-            UnityEngine.Object.Destroy(GameObject.Find("b1").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b2").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b3").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b1").GetComponent<DDrag>());
+            Destroy(GameObject.Find("b2").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b3").GetComponent<BoxCollider2D>());
+            Destroy(GameObject.Find("b1").GetComponent<BoxCollider2D>());
         }
         // Sorting order 121 lifts the d items above the rest of the scene while they are held.
         // Nothing in this class lowers it again on release.
@@ -194,7 +194,7 @@ public class DDrag : MonoBehaviour
                 GameObject.Find("scene7").GetComponent<scene7>().a1.SetActive(true);
             else
                 GameObject.Find("scene2").GetComponent<scene2>().a1.SetActive(true);
-            UnityEngine.Object.Destroy(GameObject.Find("tool1").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool1").GetComponent<ScaleBtnEffect12>());
         }
         if (gameObject.transform.name == "tool2")
         {
@@ -203,7 +203,7 @@ public class DDrag : MonoBehaviour
                 GameObject.Find("scene7").GetComponent<scene7>().a1.SetActive(true);
             else
                 GameObject.Find("scene2").GetComponent<scene2>().a1.SetActive(true);
-            UnityEngine.Object.Destroy(GameObject.Find("tool2").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool2").GetComponent<ScaleBtnEffect12>());
         }
         if (gameObject.transform.name == "tool3")
         {
@@ -212,7 +212,7 @@ public class DDrag : MonoBehaviour
                 GameObject.Find("scene7").GetComponent<scene7>().a1.SetActive(true);
             else
                 GameObject.Find("scene2").GetComponent<scene2>().a1.SetActive(true);
-            UnityEngine.Object.Destroy(GameObject.Find("tool3").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool3").GetComponent<ScaleBtnEffect12>());
             // The scale is reset to 1 because stopping the pulse can leave the tool at whatever
             // scale the tween had reached.
             GameObject.Find("tool3").transform.localScale = new Vector2(1f, 1f);
@@ -225,7 +225,7 @@ public class DDrag : MonoBehaviour
                 GameObject.Find("scene7").GetComponent<scene7>().a1.SetActive(true);
             else
                 GameObject.Find("scene2").GetComponent<scene2>().a1.SetActive(true);
-            UnityEngine.Object.Destroy(GameObject.Find("tool5").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool5").GetComponent<ScaleBtnEffect12>());
             GameObject.Find("tool5").transform.localScale = new Vector2(1f, 1f);
         }
 
@@ -234,18 +234,18 @@ public class DDrag : MonoBehaviour
         if (gameObject.transform.name == "tool7")
         {
             iTween.Stop(GameObject.Find("tool7"));
-            UnityEngine.Object.Destroy(GameObject.Find("tool7").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool7").GetComponent<ScaleBtnEffect12>());
         }
         if (gameObject.transform.name == "tool8")
         {
 
             iTween.Stop(GameObject.Find("tool8"));
-            UnityEngine.Object.Destroy(GameObject.Find("tool8").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool8").GetComponent<ScaleBtnEffect12>());
         }
         if (gameObject.transform.name == "tool9")
         {
             iTween.Stop(GameObject.Find("tool9"));
-            UnityEngine.Object.Destroy(GameObject.Find("tool9").GetComponent<ScaleBtnEffect12>());
+            Destroy(GameObject.Find("tool9").GetComponent<ScaleBtnEffect12>());
         }
 
         // In level 3, picking an ingredient raises its sort order to 44, shows the Hand hint at
@@ -256,7 +256,7 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "item2")
             {
                 iTween.Stop(GameObject.Find("item2"));
-                UnityEngine.Object.Destroy(GameObject.Find("item2").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("item2").GetComponent<ScaleBtnEffect12>());
                 GameObject.Find("item2").GetComponent<tk2dSprite>().SortingOrder = 44;
                 GameObject.Find("Hand").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                 GameObject.Find("PickingSound").GetComponent<AudioSource>().Play();
@@ -265,7 +265,7 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "item1")
             {
                 iTween.Stop(GameObject.Find("item1"));
-                UnityEngine.Object.Destroy(GameObject.Find("item1").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("item1").GetComponent<ScaleBtnEffect12>());
                 GameObject.Find("item1").GetComponent<tk2dSprite>().SortingOrder = 44;
                 GameObject.Find("Hand").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                 GameObject.Find("PickingSound").GetComponent<AudioSource>().Play();
@@ -289,7 +289,7 @@ public class DDrag : MonoBehaviour
                 GameObject.Find("spoon").GetComponent<tk2dSprite>().SortingOrder = 44;
                 GameObject.Find("powder").GetComponent<tk2dSprite>().SortingOrder = 46;
                 iTween.Stop(GameObject.Find("spoon"));
-                UnityEngine.Object.Destroy(GameObject.Find("spoon").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("spoon").GetComponent<ScaleBtnEffect12>());
                 GameObject.Find("Hand1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                 GameObject.Find("PickingSound").GetComponent<AudioSource>().Play();
                 
@@ -482,7 +482,7 @@ public class DDrag : MonoBehaviour
                             // Destroy is deferred to the end of the frame, so the lines below
                             // still run in this call. The item disappears and never reaches
                             // OnMouseUp.
-                            UnityEngine.Object.Destroy(gameObject);
+                            Destroy(gameObject);
                             GameObject.Find("Rect1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                             GameObject.Find("starsound").GetComponent<AudioSource>().Play();
                             GameObject.Find("starsparticles").GetComponent<ParticleSystem>().Play();
@@ -505,7 +505,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect2").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(gameObject);
+                            Destroy(gameObject);
                             GameObject.Find("Rect2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                             GameObject.Find("starsound").GetComponent<AudioSource>().Play();
                             GameObject.Find("starsparticles").GetComponent<ParticleSystem>().Play();
@@ -526,7 +526,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect4").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(gameObject);
+                            Destroy(gameObject);
                             GameObject.Find("Rect4").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                             GameObject.Find("starsound").GetComponent<AudioSource>().Play();
                             GameObject.Find("starsparticles").GetComponent<ParticleSystem>().Play();
@@ -548,7 +548,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect5").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(gameObject);
+                            Destroy(gameObject);
                             GameObject.Find("Rect5").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                             GameObject.Find("starsound").GetComponent<AudioSource>().Play();
                             GameObject.Find("starsparticles").GetComponent<ParticleSystem>().Play();
@@ -569,7 +569,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect6").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(gameObject);
+                            Destroy(gameObject);
                             GameObject.Find("Rect6").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                             GameObject.Find("starsound").GetComponent<AudioSource>().Play();
                             GameObject.Find("starsparticles").GetComponent<ParticleSystem>().Play();
@@ -595,7 +595,7 @@ public class DDrag : MonoBehaviour
 
                             // Removing DDrag here is what leaves the tool where it is placed
                             // below. Without it, OnMouseUp would send the tool back to setPosOnUP.
-                            UnityEngine.Object.Destroy(GameObject.Find("tool1").GetComponent<DDrag>());
+                            Destroy(GameObject.Find("tool1").GetComponent<DDrag>());
 
                             if (Application.loadedLevel == 7)
                             {
@@ -643,7 +643,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
+                            Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
 
                             if (Application.loadedLevel == 7)
                             {
@@ -683,7 +683,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
+                            Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
 
                             if (Application.loadedLevel == 7)
                                 GameObject.Find("scene7").GetComponent<scene7>().a1.SetActive(false);
@@ -712,7 +712,7 @@ public class DDrag : MonoBehaviour
                     {
                         if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                         {
-                            UnityEngine.Object.Destroy(GameObject.Find("tool5").GetComponent<DDrag>());
+                            Destroy(GameObject.Find("tool5").GetComponent<DDrag>());
                             if (Application.loadedLevel == 7)
                                 GameObject.Find("scene7").GetComponent<scene7>().a1.SetActive(false);
                             else
@@ -751,7 +751,7 @@ public class DDrag : MonoBehaviour
                                 // The bowl is placed at its final local position and then tweened
                                 // to the same point, so the move is immediate and the tween only
                                 // holds it there.
-                                UnityEngine.Object.Destroy(GameObject.Find("bowl").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("bowl").GetComponent<DDrag>());
                                 GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 
                                 GameObject.Find("bowl").transform.localPosition = new Vector2(-0.1368046f, -1.798416f);
@@ -811,7 +811,7 @@ public class DDrag : MonoBehaviour
                                         GameObject.Find("tool2particles").GetComponent<ParticleSystem>().Stop();
 
                                         GameObject.Find("colour1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-                                        UnityEngine.Object.Destroy(GameObject.Find("bowl2").GetComponent<DDrag>());
+                                        Destroy(GameObject.Find("bowl2").GetComponent<DDrag>());
                                         GameManager.Instance.check1 = true;
                                     }
                                 }
@@ -915,7 +915,7 @@ public class DDrag : MonoBehaviour
                                         // calls, so the stop12 stage below can only progress in
                                         // drags that happen before bg1 is done or if check16 was
                                         // never set.
-                                        UnityEngine.Object.Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
+                                        Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
                                         GameManager.Instance.check16 = false;
                                     }
 
@@ -958,7 +958,7 @@ public class DDrag : MonoBehaviour
                                             GameObject.Find("brushsound1").GetComponent<AudioSource>().Stop();
                                         }
                                         GameObject.Find("stop12").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-                                        UnityEngine.Object.Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
+                                        Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
                                     }
 
 
@@ -1088,7 +1088,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("item2").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("item2").GetComponent<DDrag>());
                                 // Cap_count1 selects the fruit sprite: 1 gives strawberry, 2 mango
                                 // and 3 cherry. Any other value keeps the current sprite.
                                 if (GameManager.Instance.Cap_count1 == 1)
@@ -1122,7 +1122,7 @@ public class DDrag : MonoBehaviour
                             if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                             {
 
-                                UnityEngine.Object.Destroy(GameObject.Find("item1").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("item1").GetComponent<DDrag>());
                                 // item1 is tweened to a fixed point in world space, since islocal
                                 // is not passed.
                                 iTween.MoveTo(GameObject.Find("item1"), iTween.Hash("x", -1.883548f, "y", 1.782089f, "time", 1f, "delay", 0.3f, "easetype", iTween.EaseType.linear));
@@ -1145,7 +1145,7 @@ public class DDrag : MonoBehaviour
                             if (currentPosition.y < (GameObject.Find("Rect1").GetComponent<Renderer>().bounds.max.y))
                             {
 
-                                UnityEngine.Object.Destroy(GameObject.Find("spoon").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("spoon").GetComponent<DDrag>());
                                 // The spoon is swapped to its "spoon 1" sprite to show the new
                                 // state.
                                 GameObject.Find("spoon").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("spoon").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("spoon 1"));
@@ -1173,7 +1173,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("Rect").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
                                 GameObject.Find("Arrow8").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                 GameObject.Find("tool2").transform.localPosition = new Vector2(0.3667621f, -2.007728f);
                                 GameObject.Find("paste").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
@@ -1244,7 +1244,7 @@ public class DDrag : MonoBehaviour
                                                 GameObject.Find("spot1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                                 GameObject.Find("spot2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                                 GameObject.Find("spot3").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-                                                UnityEngine.Object.Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
+                                                Destroy(GameObject.Find("tool3").GetComponent<DDrag>());
                                             }
                                         }
                                     }
@@ -1269,7 +1269,7 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "item6")
             {
                 iTween.Stop(GameObject.Find("item6"));
-                UnityEngine.Object.Destroy(GameObject.Find("item6").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("item6").GetComponent<ScaleBtnEffect12>());
                 if (currentPosition.x > (GameObject.Find("BG").GetComponent<Renderer>().bounds.min.x))
                 {
                     if (currentPosition.x < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.x))
@@ -1278,7 +1278,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("item6").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("item6").GetComponent<DDrag>());
                                 GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                 // item6 and item2 share the same resting position.
                                 GameObject.Find("item6").transform.localPosition = new Vector2(1.229227f, -0.766768f);
@@ -1291,7 +1291,7 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "item2")
             {
                 iTween.Stop(GameObject.Find("item2"));
-                UnityEngine.Object.Destroy(GameObject.Find("item2").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("item2").GetComponent<ScaleBtnEffect12>());
 
                 if (currentPosition.x > (GameObject.Find("BG").GetComponent<Renderer>().bounds.min.x))
                 {
@@ -1301,7 +1301,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("item2").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("item2").GetComponent<DDrag>());
                                 GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                 GameObject.Find("item2").transform.localPosition = new Vector2(1.229227f, -0.766768f);
 
@@ -1314,7 +1314,7 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "item4")
             {
                 iTween.Stop(GameObject.Find("item4"));
-                UnityEngine.Object.Destroy(GameObject.Find("item4").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("item4").GetComponent<ScaleBtnEffect12>());
                 if (currentPosition.x > (GameObject.Find("BG1").GetComponent<Renderer>().bounds.min.x))
                 {
                     if (currentPosition.x < (GameObject.Find("BG1").GetComponent<Renderer>().bounds.max.x))
@@ -1323,7 +1323,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG1").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("item4").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("item4").GetComponent<DDrag>());
                                 GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                 GameObject.Find("item4").transform.localPosition = new Vector2(-1.136119f, -1.232311f);
                             }
@@ -1335,7 +1335,7 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "item5")
             {
                 iTween.Stop(GameObject.Find("item5"));
-                UnityEngine.Object.Destroy(GameObject.Find("item5").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("item5").GetComponent<ScaleBtnEffect12>());
                 if (currentPosition.x > (GameObject.Find("BG").GetComponent<Renderer>().bounds.min.x))
                 {
                     if (currentPosition.x < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.x))
@@ -1344,7 +1344,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("item5").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("item5").GetComponent<DDrag>());
                                 GameObject.Find("arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                 GameObject.Find("item5").transform.localPosition = new Vector2(0.5983245f, -1.376348f);
                             }
@@ -1369,7 +1369,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("tool1").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("tool1").GetComponent<DDrag>());
                                 GameObject.Find("indication").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                                 iTween.MoveTo(GameObject.Find("tool1"), iTween.Hash("x", 0.506614f, "y", 1.485463f, "time", 0.7, "easeType", iTween.EaseType.linear, "looptype", iTween.LoopType.none));
                             }
@@ -1388,7 +1388,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("tool2").GetComponent<DDrag>());
                                 GameObject.Find("indication").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 
                                 iTween.MoveTo(GameObject.Find("tool2"), iTween.Hash("x", 0.606614f, "y", 1.485463f, "time", 0.7f, "easeType", iTween.EaseType.linear, "looptype", iTween.LoopType.none));
@@ -1408,7 +1408,7 @@ public class DDrag : MonoBehaviour
                         {
                             if (currentPosition.y < (GameObject.Find("BG").GetComponent<Renderer>().bounds.max.y))
                             {
-                                UnityEngine.Object.Destroy(GameObject.Find("needle").GetComponent<DDrag>());
+                                Destroy(GameObject.Find("needle").GetComponent<DDrag>());
                                 GameObject.Find("indication").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 
                                 iTween.MoveTo(GameObject.Find("needle"), iTween.Hash("x", 1.38459f, "y", -1.08618f, "time", 1f, "easeType", iTween.EaseType.linear, "looptype", iTween.LoopType.none));
@@ -1496,14 +1496,14 @@ public class DDrag : MonoBehaviour
             if (gameObject.transform.name == "tool8")
             {
                 iTween.Stop(GameObject.Find("tool8"));
-                UnityEngine.Object.Destroy(GameObject.Find("tool8").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("tool8").GetComponent<ScaleBtnEffect12>());
                 // This stops the animator started on every drag frame of tool8.
                 GameObject.Find("tool8").GetComponent<tk2dSpriteAnimator>().Stop();
             }
             if (gameObject.transform.name == "tool9")
             {
                 iTween.Stop(GameObject.Find("tool9"));
-                UnityEngine.Object.Destroy(GameObject.Find("tool9").GetComponent<ScaleBtnEffect12>());
+                Destroy(GameObject.Find("tool9").GetComponent<ScaleBtnEffect12>());
             }
         }
         if (Application.loadedLevel == 31)
