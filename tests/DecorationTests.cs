@@ -3,7 +3,7 @@ using Xunit;
 
 public class DecorationTests {
 	[Fact]
-	public void J11_Level8Decoration () {
+	public void Level8Decoration () {
 		Host.Level (8);
 		GameManager.Instance.Test6 = true;
 		GameManager.Instance.Test1 = true;

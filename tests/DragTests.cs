@@ -3,7 +3,7 @@ using Xunit;
 
 public class DragTests {
 	[Fact]
-	public void J2_DragAndSnapBack () {
+	public void DragAndSnapBack () {
 		Host.Level (2);
 		GameObject a1 = Host.Make ("a1");
 		a1.SetActive (false);
@@ -61,7 +61,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J5_JugStage () {
+	public void JugStagePicksPoursAndClosesTheCover () {
 		JugStage (3);
 		GameManager.Instance.Cap_count1 = 1;
 		GameObject item2 = GameObject.Find ("item2");
@@ -130,7 +130,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J6_Level4Tools () {
+	public void Level4Tools () {
 		ToolsStage (4);
 		GameObject tool1 = GameObject.Find ("tool1");
 		Host.Press (tool1, 0f, 0f);
@@ -185,7 +185,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J7_Level5Items () {
+	public void Level5Items () {
 		var places = new[] { ("item2", 20f, 1.229227f), ("item4", 30f, -1.136119f), ("item5", 20f, 0.5983245f), ("item6", 20f, 1.229227f) };
 		foreach (var (name, target, x) in places) {
 			Host.Level (5);
@@ -214,7 +214,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J8_Level6Tools () {
+	public void Level6Tools () {
 		ToolsStage (6);
 		Host.Press (GameObject.Find ("tool3"), 0f, 0f);
 		Assert.Equal (0f, Host.Alpha ("Arrow2"));
@@ -244,7 +244,7 @@ public class DragTests {
 	}
 
 	[Fact]
-	public void J12_HintsAndPicks () {
+	public void HintsAndPicks () {
 		Host.Level (13);
 		foreach (string name in new[] { "Arrow1", "Arrow6" }) Host.Sprite (name).color = new Color (1f, 1f, 1f, 0f);
 		Host.Sprite ("Arrow2");

@@ -9,7 +9,7 @@ public class EffectsTests {
 	}
 
 	[Fact]
-	public void J13_Effects () {
+	public void Effects () {
 		Host.Level (9);
 		Transform turn = With<RotationAnim> ("turn");
 		Transform back = With<RotationAnim1> ("back");

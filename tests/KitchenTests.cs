@@ -62,7 +62,7 @@ public class KitchenTests {
 	}
 
 	[Fact]
-	public void J4_KitchenChain () {
+	public void KitchenChainRunsFromTool1ToTheMixers () {
 		scene2 stage = KitchenChain (out GameObject[] tools);
 		Host.DragTo (tools [1], 10f, 0f);
 		Assert.Equal (-1.435212f, tools [1].transform.localPosition.y);
@@ -133,7 +133,7 @@ public class KitchenTests {
 	}
 
 	[Fact]
-	public void J9_Level7Chain () {
+	public void Level7Chain () {
 		GameObject[] tools = Kitchen (7);
 		GameManager.Instance.Test7 = true;
 		scene7 stage = Host.Make ("scene7").AddComponent<scene7> ();
@@ -204,7 +204,7 @@ public class KitchenTests {
 	}
 
 	[Fact]
-	public void J10_Level7Cleaning () {
+	public void Level7Cleaning () {
 		Cleaning ();
 		GameObject bowl = GameObject.Find ("bowl");
 		Host.DragTo (bowl, 10f, 0f);

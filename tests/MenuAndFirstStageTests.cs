@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuAndFirstStageTests {
 	[Fact]
-	public void J1_MainMenu () {
+	public void MainMenu () {
 		Host.Level (0);
 		GameObject arm = Host.Make ("arm");
 		arm.transform.localEulerAngles = new Vector3 (0f, 0f, 30f);
@@ -59,7 +59,7 @@ public class MenuAndFirstStageTests {
 	}
 
 	[Fact]
-	public void J3_FirstStage () {
+	public void FirstStageLightsEachRectAndLoadsTheJug () {
 		var (stage, next, ok) = FirstStage ();
 		GameObject item1 = GameObject.Find ("item1");
 		// A drop exactly on Rect1's left edge (x 9) is a miss.
