@@ -110,8 +110,7 @@ public class DDrag : MonoBehaviour
         }
         // b1 to b4 are mutually exclusive choices. Pressing one sets its Test flag and removes
         // both DDrag and BoxCollider2D from the other three, so they can no longer be pressed or
-        // dragged. If any of the other three has already been removed by an earlier choice, Find
-        // returns null and this block throws.
+        // dragged.
         if (gameObject.transform.name == "b1")
         {
             iTween.Stop(GameObject.Find("b1"));
